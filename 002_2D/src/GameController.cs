@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using UnitySampleAssets.CrossPlatformInput;
-using UnitySampleAssets.Utility;
 using UnitySampleAssets.Vehicles.Aeroplane;
 using UnityEngine.UI;
 /// <summary>

@@ -1,0 +1,28 @@
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// Engine state is static, as in Unity: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Each test begins from the engine stand-in's clean state.</summary>
+public abstract class HostTest
+{
+    protected HostTest() => Host.Reset();
+
+    protected static bool Printed(string line) => Host.Output.Contains(line);
+
+    protected static int Count(string line) => Host.Output.Count(l => l == line);
+
+    protected static int AdsShown => Host.Output.Count(l => l.StartsWith("ad: ") && l.EndsWith(" shown") && !l.Contains("banner"));
+
+    /// <summary>A new run of the app, whose first AdInitializer sets the ads up.</summary>
+    protected static AdInitializer StartAds()
+    {
+        typeof(AdInitializer).GetField("initialized", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+        var ads = new GameObject("AdInitializer").AddComponent<AdInitializer>();
+        Host.Frame();
+        return ads;
+    }
+}
