@@ -40,7 +40,7 @@ namespace UnityEngine
 
         public static void Register(string scene, Action build) => scenes[scene] = build;
 
-        /// <summary>Removes the scene's objects and builds the named one; its scripts start on the next frame.</summary>
+        /// <summary>Removes the scene's objects, builds the named one and starts its scripts.</summary>
         public static void Load(string scene)
         {
             foreach (var o in objects.ToList()) Object.DestroyImmediate(o);
@@ -48,6 +48,7 @@ namespace UnityEngine
             Application.loadedLevelName = scene;
             Print("scene: " + scene);
             scenes[scene]();
+            StartNew();
         }
 
         /// <summary>Takes an object out of the scene, to be copied by Instantiate as a prefab.</summary>
@@ -142,9 +143,10 @@ namespace UnityEngine
             return false;
         }
 
-        /// <summary>Sends a message, as a UI button or an animation event does; the argument may be text.</summary>
+        /// <summary>Sends a message to an active object, as a UI button or an animation event does; the argument may be text.</summary>
         public static void Send(GameObject target, string method, object argument = null)
         {
+            if (!target.activeInHierarchy) throw new ArgumentException(target.name + " is not active");
             var args = argument == null ? Array.Empty<object>() : new[] { argument };
             if (!target.components.ToList().Aggregate(false, (sent, c) => Call(c, method, args) | sent))
                 throw new ArgumentException(target.name + " has no " + method);
