@@ -4,26 +4,6 @@ using Xunit;
 
 public class GamePlayTests : HostTest
 {
-    /// <summary>Loads GamePlay in a mode (0 challenge, 1 free, 2 kids) at a level index; says stairs or tunnel.</summary>
-    protected static string Play(int mode, int level = 0)
-    {
-        PlayerPrefs.SetInt("ModeNum", mode);
-        PlayerPrefs.SetInt("LevelNum", level);
-        Host.Load("GamePlay");
-        return Active("tunnelBoarding") ? "tunnel" : "stair";
-    }
-
-    /// <summary>The player takes off, flies to the airport, slows down and touches it.</summary>
-    protected static void FlyTo(string airport)
-    {
-        var plane = Host.Find("plane").transform;
-        plane.position = plane.position + new Vector3(0, 50, 0);
-        Host.Frame();
-        plane.position = Host.Find(airport).transform.position;
-        Host.Run(0.1f);
-        Host.Touch(plane.gameObject, Host.Find(airport));
-    }
-
     static void Skip(int presses)
     {
         for (var i = 0; i < presses; i++) Send("GameController", "SkipButton");
