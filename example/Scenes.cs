@@ -164,7 +164,7 @@ public static class Scenes
         }
         (gc.distanceText, gc.AltitudeText, gc.SpeedText) = (Label("distanceText"), Label("AltitudeText"), Label("SpeedText"));
         (gc.SpeedNeedle, gc.NeedleSmall, gc.NeedleLarge) = (Needle("SpeedNeedle"), Needle("NeedleSmall"), Needle("NeedleLarge"));
-        gc.gSpeedObject = Child("gSpeed", null);
+        gc.gSpeedObject = Child("gSpeed", gc.UI);
         gc.gSpeedImage = gc.gSpeedObject.AddComponent<Image>();
         gc.skip = Child("skip", null);
 
