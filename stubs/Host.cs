@@ -34,8 +34,8 @@ namespace UnityEngine
         {
             PrefsFile = path;
             if (File.Exists(path))
-                foreach (var line in File.ReadAllLines(path).Where(l => l.Contains('=')))
-                    PlayerPrefs.values[line[..line.IndexOf('=')]] = line[(line.IndexOf('=') + 1)..];
+                foreach (var pair in File.ReadAllLines(path).Select(l => l.Split('=', 2)).Where(p => p.Length == 2))
+                    PlayerPrefs.values[pair[0]] = pair[1];
         }
 
         public static void Register(string scene, Action build) => scenes[scene] = build;
@@ -43,12 +43,17 @@ namespace UnityEngine
         /// <summary>Removes the scene's objects, builds the named one and starts its scripts.</summary>
         public static void Load(string scene)
         {
-            foreach (var o in objects.ToList()) Object.DestroyImmediate(o);
-            invokes.Clear();
+            ClearScene();
             Application.loadedLevelName = scene;
             Print("scene: " + scene);
             scenes[scene]();
             StartNew();
+        }
+
+        static void ClearScene()
+        {
+            foreach (var o in objects.ToList()) Object.DestroyImmediate(o);
+            invokes.Clear();
         }
 
         /// <summary>Takes an object out of the scene, to be copied by Instantiate as a prefab.</summary>
@@ -170,8 +175,7 @@ namespace UnityEngine
         /// <summary>Back to a clean state: no objects, time 0, timeScale 1, empty PlayerPrefs, the ad stand-ins as new.</summary>
         public static void Reset()
         {
-            foreach (var o in objects.ToList()) Object.DestroyImmediate(o);
-            invokes.Clear();
+            ClearScene();
             pressed.Clear();
             axes.Clear();
             singletons.Clear();

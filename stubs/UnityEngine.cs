@@ -84,7 +84,6 @@ namespace UnityEngine
         internal GameObject Clone()
         {
             var copy = new GameObject(name + "(Clone)") { tag = tag, active = active };
-            copy.transform.localEulerAngles = transform.localEulerAngles;
             foreach (var c in components.Where(c => c != transform))
             {
                 var part = c.Copy();
