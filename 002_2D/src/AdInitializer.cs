@@ -37,19 +37,21 @@ public class AdInitializer : MonoBehaviour
     {
         Debug.Log("Finialy Showing Admob");
         // Each call replaces the static interstitial, and it is shown as soon as it loads.
-        interstitial = new InterstitialAd(adUnitIdIntestetial);
+        // Its handlers act on their own ad, not on whichever one the field holds by then.
+        InterstitialAd ad = interstitial = new InterstitialAd(adUnitIdIntestetial);
         interstitial.AdClosed += (sender, args) =>
         {
-            interstitial.Destroy();
+            ad.Destroy();
         };
         interstitial.AdLoaded += (sender, args) =>
         {
-            interstitial.Show();
+            ad.Show();
         };
         // The fallback chain is AdMob, then Chartboost, then Unity Ads, then a fresh AdMob
         // request.
         interstitial.AdFailedToLoad += (sender, args) =>
         {
+                ad.Destroy();
                 ShowChartboost();
         };
         AdRequest adRequest = new AdRequest.Builder().Build();
