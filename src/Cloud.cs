@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 [Serializable]
 public class Cloud : MonoBehaviour{
     public float hightRandom;
@@ -16,19 +15,19 @@ public class Cloud : MonoBehaviour{
     public virtual void New() {
         DeleteClouds();
         clouds = new GameObject[amount];
-        {int _ = 0; for (/**/; _ < Extensions.get_length(clouds); _++) {
+        for (int i = 0; i < clouds.Length; i++) {
             // Deleting first keeps repeated calls from stacking copies; each copy lands within
             // plus or minus dist on x and z, and hightRandom on y, around this object.
             Transform g = (Transform)UnityEngine.Object.Instantiate(cloud, transform.position+new Vector3(UnityEngine.Random.Range(-dist, dist), UnityEngine.Random.Range(-hightRandom, hightRandom), UnityEngine.Random.Range(-dist, dist)), transform.rotation);
             // Parenting makes the copies follow this object.
             g.parent = transform;
-            clouds[_] = g.gameObject;
-        }}
+            clouds[i] = g.gameObject;
+        }
     }
     public virtual void DeleteClouds() {
-        {int i = 0; for (/**/; i < Extensions.get_length(clouds); i++) {
+        for (int i = 0; i < clouds.Length; i++) {
             UnityEngine.Object.DestroyImmediate(clouds[i].gameObject);
-        }}
+        }
         // An empty array leaves a later delete with nothing to destroy.
         clouds = new GameObject[0];
     }
