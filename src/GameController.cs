@@ -649,8 +649,7 @@ public class GameController : MonoBehaviour
             {
                 float d = Vector3.Distance(airport2.transform.position, plane.transform.position);
                 // Within 150 units the readout shows 0, counting the plane as arrived.
-                float o = 150;
-                if (d < o)
+                if (d < 150)
                 {
                     distanceText.text = "0";
                 }
@@ -662,8 +661,7 @@ public class GameController : MonoBehaviour
             else if (airportNo == 2)
             {
                 float d = Vector3.Distance(airport3.transform.position, plane.transform.position);
-                float o = 150;
-                if (d < o)
+                if (d < 150)
                 {
                     distanceText.text = "0";
                 }
@@ -675,8 +673,7 @@ public class GameController : MonoBehaviour
             else if (airportNo == 3)
             {
                 float d = Vector3.Distance(airport1.transform.position, plane.transform.position);
-                float o = 150;
-                if (d < o)
+                if (d < 150)
                 {
                     distanceText.text = "0";
                 }
@@ -690,8 +687,7 @@ public class GameController : MonoBehaviour
         {
             // Other modes always measure to airport1, with a wider 369-unit arrival radius.
             float d = Vector3.Distance(airport1.transform.position, plane.transform.position);
-            float o = 369;
-            if (d < o)
+            if (d < 369)
             {
                 distanceText.text = "0";
             }

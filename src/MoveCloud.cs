@@ -11,8 +11,7 @@ public class MoveCloud : MonoBehaviour{
     }
     public virtual void Start() {
         // Only the z speed gets the extra random amount, from 0 up to random.
-        float x = UnityEngine.Random.Range(0, random);
-        moveDir.z = moveDir.z+x;
+        moveDir.z = moveDir.z+UnityEngine.Random.Range(0, random);
     }
     public virtual void Update() {
         transform.Translate(moveDir * UnityEngine.Time.deltaTime);

@@ -8,12 +8,12 @@ public class ObjectvieDialogHandler : MonoBehaviour
 
     void Start ()
     {
-        if ((bool)hand)
+        if (hand)
           hand.SetActive(false);
         // Invoke finds End by name, so renaming it silently stops the hiding.
         Invoke ("End", Duration);
         // A missing key reads as 0, so only the first run shows the hand.
-        if ((bool)hand && PlayerPrefs.GetInt ("FirstTimeHand") == 0) {
+        if (hand && PlayerPrefs.GetInt ("FirstTimeHand") == 0) {
             PlayerPrefs.SetInt ("FirstTimeHand", 1);
             hand.SetActive (true);
             Invoke ("handEnd", 6f);
@@ -30,7 +30,7 @@ public class ObjectvieDialogHandler : MonoBehaviour
 
     public void handEnd()
     {
-        if ((bool)hand)
+        if (hand)
             if (hand.activeSelf)
                 hand.SetActive(false);
     }
