@@ -46,14 +46,14 @@ public class MSController : MonoBehaviour {
 	/// Mode numbers are 0 challenge, 1 free and 2 kids. Each also indexes modeSelImages and is
 	/// saved at once.
 	/// </summary>
-	void RefreshSelection(int x)
+	void RefreshSelection(int modeNo)
 	{
 		if(SoundMaster.ButtonAudioSource)
 		{
 			SoundMaster.ButtonAudioSource.Play();
 		}
 
-		PlayerPrefs.SetInt("ModeNum",x);
+		PlayerPrefs.SetInt("ModeNum",modeNo);
 		selNum = PlayerPrefs.GetInt("ModeNum");
 
 		for(int i = 0; i <modeSelImages.Length; i++)

@@ -45,8 +45,8 @@ public class PlaneCollision : MonoBehaviour {
 			{
 				Controller.SoundMaster.BlastAudioSource.Play();
 			}
-			GameObject Explode = (GameObject)Instantiate (ExplosionPrefab,transform.position,transform.rotation);
-			Explode.transform.parent = this.transform;
+			GameObject explosion = (GameObject)Instantiate (ExplosionPrefab,transform.position,transform.rotation);
+			explosion.transform.parent = this.transform;
 				Invoke("PlaneCrashed",2f);
 		}
 	}
